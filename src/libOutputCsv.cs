@@ -1,0 +1,20 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+//Editor拡張
+#if UNITY_EDITOR
+using UnityEditor;
+using UnityEditor.SceneManagement;
+#endif
+
+public class libOutputCsv
+{
+	public static	void	logSave(string fname, string []txt)
+	{
+	}
+
+	public	static	void	logSaveAppend(string fname, string txt)
+	{
+	}
+
+}
