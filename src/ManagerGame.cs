@@ -97,7 +97,7 @@ public class ManagerGame : gmManager
 	int[]			gm_qset=new int[81];	//ゲーム用指定済み番号
 	int[]			gm_qyyk=new int[81];	//ゲーム用メモ
 	bool[]			gm_sln=new bool[9];		//まだどっかで使われていないよ
-	public MyQuesAsset		ques_data;
+	public gmQuesXml		ques_data;
 	int			sele_px;
 	int			sele_py;
 	int			sele_pushnum=1;	//押す数字
@@ -774,6 +774,10 @@ public class ManagerGame : gmManager
 		{
 			miss_count++;
 		}
+		// A miss adds a penalty of 10 s per miss so far to the play time, shown on play_timer_miss.
+		int miss_t=miss_count*10;
+		gm_timef+=miss_t;
+		picMissPush(miss_t);
 
 		gmDat.sePush(gmDat.GMSE.p_num_input_miss);
 	}

@@ -283,6 +283,7 @@ public class MenuEffect : MenuAll {
 		}
 		
 		gmDat.sePush(gmDat.GMSE.m_okn);
+		save_flg = true;
 
 		// This index follows the EFC_BTN layout: an effect is the column and a track is 4 + the
 		// column.

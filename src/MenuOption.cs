@@ -25,6 +25,13 @@ public class MenuOption : MenuAll {
     max = 6,
   }
 
+  // Page 0 slider rows: left = BGM (row 0), right = SE (row 1).
+  private enum OPT_SLIDER {
+    left = 0,
+    right = 1,
+    max = 2,
+  }
+
   [SerializeField][EnumListLabel(typeof(OPT_BTN))] private GameObject[] obj_btn_set = new GameObject[(int)OPT_BTN.max];
   [SerializeField] private GameObject[] obj_page_num = new GameObject[2];
   [SerializeField] private GameObject[] obj_page_set = new GameObject[2];
@@ -410,10 +417,10 @@ public class MenuOption : MenuAll {
       chgPage(1);
     }
     if(now_page==0){
-      // UP and DOWN both move the cursor downward. Since the check is a hold, the cursor repeats
+      // UP moves the cursor up and DOWN down. Since the check is a hold, the cursor repeats
       // for as long as the button is held, at whatever rate getBtnHold reports.
       if(libCon.Instance.getBtnHold(libCon.PadBtn.UP, libCon.Player.no1) || libCon.Instance.getBtnHold(libCon.PadBtn.DOWN, libCon.Player.no1)){
-        chgCursor(1,PAGE1_Y_MAX);
+        chgCursor(libCon.Instance.getBtnHold(libCon.PadBtn.UP, libCon.Player.no1) ? -1 : 1,PAGE1_Y_MAX);
         picSlider();
         return;
       }

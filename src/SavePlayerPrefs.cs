@@ -1,6 +1,6 @@
 using System;
 using UnityEngine;
-using libMngSave;
+using static libMngSave;
 
 /// <summary>
 /// セーブ管理 プレイヤープリファレンス ver.211

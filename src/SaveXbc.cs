@@ -1,4 +1,4 @@
-using libMngSave;
+using static libMngSave;
 using System;
 using UnityEngine;
 
@@ -52,8 +52,6 @@ public class SaveXbc : SaveManager
 	{
 		OTHERD_MAX = d_max;
 
-		// The values live only in memory in this store, since dataLoad and dataSave do nothing, so
-		// they reset on every launch.
 		xDat = new XbcSaveData(NOW_VERSION, d_max);
 	}
 
@@ -65,6 +63,17 @@ public class SaveXbc : SaveManager
 	/// </summary>
 	public override void dataLoad(Action<bool> cb)
 	{
+		// As SaveOther: true tells the caller that this is a first start.
+		if (ES3.KeyExists(SV_NAME_VERSION))
+		{
+			xDat._ver3 = ES3.Load<int>(SV_NAME_VERSION);
+			xDat.other_data = ES3.Load<int[]>(SV_NAME_OTHERD);
+			cb(false);
+		}
+		else
+		{
+			cb(true);
+		}
 	}
 
 	/// <summary>
@@ -72,6 +81,8 @@ public class SaveXbc : SaveManager
 	/// </summary>
 	public override void dataSave()
 	{
+		ES3.Save<int>(SV_NAME_VERSION, xDat._ver3);
+		ES3.Save<int[]>(SV_NAME_OTHERD, xDat.other_data);
 	}
 
 

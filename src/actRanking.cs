@@ -100,8 +100,7 @@ public static class actRanking {
      return top_rankd[no].name;
   }
   public static bool listGet_Top_Me( int no ) {
-    // Marks index 5 as the player; the thisMe flag stored in each entry is not used here.
-    return ( no == 5 );
+    return top_rankd[no].thisMe;
   }
 
   public static int listGet_Near_Count() {
@@ -117,7 +116,7 @@ public static class actRanking {
      return near_rankd[no].name;
   }
   public static bool listGet_Near_Me( int no ) {
-     return ( no == 5 );
+     return near_rankd[no].thisMe;
   }
 
 }

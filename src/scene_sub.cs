@@ -15,7 +15,7 @@ public class pfQuesSet : MonoBehaviour
 
     // 問題データ.
     [SerializeField]
-    public MyQuesAsset[] ques_data = new MyQuesAsset[quesDat.QUES_ALL_NUM];
+    public gmQuesXml[] ques_data = new gmQuesXml[quesDat.QUES_ALL_NUM];
 
     public void init()
     {
