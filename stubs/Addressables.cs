@@ -11,7 +11,7 @@ using UnityEngine.SceneManagement;
 
 namespace UnityEngine.ResourceManagement.AsyncOperations
 {
-	public enum AsyncOperationStatus { None, Succeeded, Failed }
+	public enum AsyncOperationStatus { None, Succeeded }
 
 	internal sealed class HandleOp<T>
 	{
@@ -56,7 +56,7 @@ namespace UnityEngine.ResourceManagement.AsyncOperations
 
 namespace UnityEngine.ResourceManagement.ResourceProviders
 {
-	public enum SceneReleaseMode { ReleaseSceneWhenSceneUnloaded, OnlyReleaseSceneOnHandleRelease }
+	public enum SceneReleaseMode { ReleaseSceneWhenSceneUnloaded }
 
 	public struct SceneInstance
 	{

@@ -1,8 +1,8 @@
 // Stand-in for DOTween (namespace DG.Tweening), the tween engine the scripts animate with.
 // No registry here serves the package, so this file is a small tween engine of its own that covers
 // only the calls the scripts make: sequences (Append, Join, AppendInterval, AppendCallback), delayed
-// calls, fades (CanvasGroup, Image, DOTween.ToAlpha), moves, scales, rotations, DOTween.To, OnComplete,
-// SetRelative and Kill. Every tween eases with OutQuad (DOTween's default ease).
+// calls, fades (CanvasGroup, DOTween.ToAlpha), local moves, scales, local rotations, OnComplete and
+// SetRelative. Every tween eases with OutQuad (DOTween's default ease).
 // A hidden behaviour on a GameObject made on first use, and kept across scene loads, steps the running
 // tweens once a frame by Time.deltaTime. The engine's frame loop drives it like any other behaviour.
 // A tween made during a frame is first stepped by the next run of that behaviour. A tween whose target
@@ -39,14 +39,6 @@ namespace DG.Tweening
 		internal bool hasTarget;
 		internal UnityEngine.Object target;
 		internal TweenCallback onComplete;
-
-		/// <summary>Stops the tween. With complete true it first jumps to its end and calls OnComplete.</summary>
-		public void Kill(bool complete = false)
-		{
-			if (killed) return;
-			if (complete) Advance(duration);
-			killed = true;
-		}
 
 		internal bool TargetGone => hasTarget && target == null;
 
@@ -161,15 +153,10 @@ namespace DG.Tweening
 
 		public static Sequence Sequence() { return Run(new Sequence()); }
 
-		public static Tweener To(DOGetter<float> getter, DOSetter<float> setter, float endValue, float duration)
-		{
-			return Run(Tw.Float(getter, setter, endValue, duration, null));
-		}
-
 		/// <summary>Tweens only the alpha of a colour.</summary>
 		public static Tweener ToAlpha(DOGetter<Color> getter, DOSetter<Color> setter, float endValue, float duration)
 		{
-			return To(() => getter().a, a => { Color c = getter(); setter(new Color(c.r, c.g, c.b, a)); }, endValue, duration);
+			return Run(Tw.Float(() => getter().a, a => { Color c = getter(); setter(new Color(c.r, c.g, c.b, a)); }, endValue, duration, null));
 		}
 
 		internal static T Run<T>(T t) where T : Tween
@@ -259,11 +246,6 @@ namespace DG.Tweening
 
 	public static class ShortcutExtensions
 	{
-		public static Tweener DOMove(this Transform t, Vector3 endValue, float duration)
-		{
-			return DOTween.Run(Tw.Vec(() => t.position, v => t.position = v, endValue, duration, t));
-		}
-
 		public static Tweener DOLocalMove(this Transform t, Vector3 endValue, float duration)
 		{
 			return DOTween.Run(Tw.Vec(() => t.localPosition, v => t.localPosition = v, endValue, duration, t));
@@ -298,13 +280,6 @@ namespace DG.Tweening
 		public static Tweener DOFade(this CanvasGroup target, float endValue, float duration)
 		{
 			return DOTween.Run(Tw.Float(() => target.alpha, a => target.alpha = a, endValue, duration, target));
-		}
-
-		public static Tweener DOFade(this UnityEngine.UI.Image target, float endValue, float duration)
-		{
-			return DOTween.Run(Tw.Float(() => target.color.a,
-				a => { Color c = target.color; target.color = new Color(c.r, c.g, c.b, a); },
-				endValue, duration, target));
 		}
 	}
 }

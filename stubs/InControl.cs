@@ -1,7 +1,7 @@
 // Stand-in for InControl, the gamepad input manager the scripts read pads through.
 // No registry here serves the package, and there are no physical pads to read, so this file is a
-// small input manager of its own: devices are attached and detached by a host or a test (with events
-// raised as the real manager does), and each control keeps the value last set on it. Once a frame
+// small input manager of its own: devices are attached by a host or a test (with the event raised as
+// the real manager does), and each control keeps the value last set on it. Once a frame
 // InControlManager.Update commits every attached device, so Value is this frame's value, LastValue
 // the previous frame's, and WasPressed / WasReleased hold for exactly the frame of the change.
 //
@@ -10,7 +10,6 @@
 //   InputManager.AttachDevice(pad);                      // raises OnDeviceAttached
 //   pad.SetControl(InputControlType.Action1, 1f);        // pressed from the next commit on
 //   pad.SetControl(InputControlType.Action1, 0f);        // released from the next commit on
-//   InputManager.DetachDevice(pad);                      // raises OnDeviceDetached
 // A device attached before any InControlManager exists is announced when the first one wakes.
 using System;
 using System.Collections.Generic;
@@ -55,8 +54,6 @@ namespace InControl
 	public class InputDevice
 	{
 		readonly Dictionary<InputControlType, InputControl> controls = new Dictionary<InputControlType, InputControl>();
-
-		public InputDevice() : this("Virtual Device") { }
 
 		public InputDevice(string name)
 		{
@@ -119,7 +116,8 @@ namespace InControl
 		public static readonly ReadOnlyCollection<InputDevice> Devices = devices.AsReadOnly();
 
 		public static event Action<InputDevice> OnDeviceAttached;
-		public static event Action<InputDevice> OnDeviceDetached;
+		/// <summary>Nothing detaches a device here, so this is never raised.</summary>
+		public static event Action<InputDevice> OnDeviceDetached { add { } remove { } }
 
 		public static void AttachDevice(InputDevice device)
 		{
@@ -127,12 +125,6 @@ namespace InControl
 			if (owner == null) { waiting.Add(device); return; }
 			devices.Add(device);
 			OnDeviceAttached?.Invoke(device);
-		}
-
-		public static void DetachDevice(InputDevice device)
-		{
-			waiting.Remove(device);
-			if (devices.Remove(device)) OnDeviceDetached?.Invoke(device);
 		}
 
 		/// <summary>A manager takes over (the first one, or one after the last was destroyed): every

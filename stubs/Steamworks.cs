@@ -2,15 +2,15 @@
 // The store's client and server cannot be rebuilt or reached here, so this file is a plain in-memory
 // stand-in for one local user: SteamAPI.Init succeeds unless Steam is said to be absent; stats,
 // achievements and leaderboards live in memory for the life of the process; API calls that Steam
-// answers later (CallResult<T>) and posted callbacks (Callback<T>) are answered from
-// SteamAPI.RunCallbacks, which SteamManager.Update calls once a frame.
+// answers later (CallResult<T>) are answered from SteamAPI.RunCallbacks, which SteamManager.Update
+// calls once a frame. Nothing posts callbacks (Callback<T>) here.
 //
 // Settings (class SteamStandIn):
-//   STEAM_ABSENT=1 in the environment, or SteamStandIn.Absent = true: SteamAPI.Init fails.
-//   STEAM_LANGUAGE (default "english"), or SteamStandIn.Language: the game and UI language.
-//   SteamStandIn.UserName / UserId: the local user. SteamStandIn.Reset() forgets everything.
-// A leaderboard exists once it is looked up and ranks ascending (lower is better) unless
-// SteamStandIn.SetLeaderboard says otherwise; SteamStandIn.AddEntry seeds another player's score.
+//   STEAM_ABSENT=1 in the environment: SteamAPI.Init fails.
+//   STEAM_LANGUAGE (default "english"): the game and UI language.
+//   The local user is "Player". SteamStandIn.Reset() forgets everything.
+// A leaderboard exists once it is looked up and ranks ascending (lower is better);
+// SteamStandIn.AddEntry seeds another player's score.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -41,7 +41,6 @@ namespace Steamworks
 	{
 		public ulong m_SteamAPICall;
 		public SteamAPICall_t(ulong value) { m_SteamAPICall = value; }
-		public override string ToString() { return m_SteamAPICall.ToString(); }
 	}
 
 	public struct SteamLeaderboard_t
@@ -58,13 +57,12 @@ namespace Steamworks
 
 	public enum ELeaderboardUploadScoreMethod
 	{
-		k_ELeaderboardUploadScoreMethodNone, k_ELeaderboardUploadScoreMethodKeepBest, k_ELeaderboardUploadScoreMethodForceUpdate,
+		k_ELeaderboardUploadScoreMethodKeepBest,
 	}
 
 	public enum ELeaderboardDataRequest
 	{
-		k_ELeaderboardDataRequestGlobal, k_ELeaderboardDataRequestGlobalAroundUser,
-		k_ELeaderboardDataRequestFriends, k_ELeaderboardDataRequestUsers,
+		k_ELeaderboardDataRequestGlobal,
 	}
 
 	public struct GameOverlayActivated_t { public byte m_bActive; }
@@ -78,7 +76,6 @@ namespace Steamworks
 	public struct LeaderboardScoreUploaded_t
 	{
 		public byte m_bSuccess;
-		public SteamLeaderboard_t m_hSteamLeaderboard;
 		public int m_nScore;
 		public byte m_bScoreChanged;
 		public int m_nGlobalRankNew;
@@ -87,7 +84,6 @@ namespace Steamworks
 
 	public struct LeaderboardScoresDownloaded_t
 	{
-		public SteamLeaderboard_t m_hSteamLeaderboard;
 		public SteamLeaderboardEntries_t m_hSteamLeaderboardEntries;
 		public int m_cEntryCount;
 	}
@@ -97,7 +93,6 @@ namespace Steamworks
 		public CSteamID m_steamIDUser;
 		public int m_nGlobalRank;
 		public int m_nScore;
-		public int m_cDetails;
 	}
 
 	public static class SteamAPI
@@ -220,7 +215,7 @@ namespace Steamworks
 			ELeaderboardUploadScoreMethod eLeaderboardUploadScoreMethod, int nScore, int[] pScoreDetails, int cScoreDetailsCount)
 		{
 			SteamAPI.Need();
-			var r = new LeaderboardScoreUploaded_t { m_hSteamLeaderboard = hSteamLeaderboard, m_nScore = nScore };
+			var r = new LeaderboardScoreUploaded_t { m_nScore = nScore };
 			SteamStandIn.Board b = SteamStandIn.BoardOf(hSteamLeaderboard);
 			if (b != null)
 			{
@@ -228,8 +223,7 @@ namespace Steamworks
 				r.m_bSuccess = 1;
 				r.m_nGlobalRankPrevious = b.RankOf(me);
 				SteamStandIn.Entry e = b.entries.Find(x => x.id == me);
-				bool keepBest = eLeaderboardUploadScoreMethod == ELeaderboardUploadScoreMethod.k_ELeaderboardUploadScoreMethodKeepBest;
-				if (e == null || !keepBest || b.Better(nScore, e.score))
+				if (e == null || nScore < e.score)	// keep the best (lowest) score
 				{
 					if (e == null) b.entries.Add(e = new SteamStandIn.Entry { id = me });
 					r.m_bScoreChanged = (byte)(e.score != nScore || r.m_nGlobalRankPrevious == 0 ? 1 : 0);
@@ -241,37 +235,15 @@ namespace Steamworks
 			return SteamStandIn.Answer(r);
 		}
 
-		/// <summary>Global: ranks nRangeStart..nRangeEnd (1-based). GlobalAroundUser: offsets from the
-		/// user's rank, shifted to stay on the board. Friends: the local user's own entry.</summary>
+		/// <summary>Global: ranks nRangeStart..nRangeEnd (1-based).</summary>
 		public static SteamAPICall_t DownloadLeaderboardEntries(SteamLeaderboard_t hSteamLeaderboard,
 			ELeaderboardDataRequest eLeaderboardDataRequest, int nRangeStart, int nRangeEnd)
 		{
 			SteamAPI.Need();
 			SteamStandIn.Board b = SteamStandIn.BoardOf(hSteamLeaderboard);
 			var list = new List<LeaderboardEntry_t>();
-			if (b != null)
-			{
-				List<LeaderboardEntry_t> all = b.Ranked();
-				int lo = nRangeStart, hi = nRangeEnd;
-				int mine = b.RankOf(SteamStandIn.UserId);
-				switch (eLeaderboardDataRequest)
-				{
-					case ELeaderboardDataRequest.k_ELeaderboardDataRequestGlobal:
-						lo = Math.Max(1, lo);
-						break;
-					case ELeaderboardDataRequest.k_ELeaderboardDataRequestGlobalAroundUser:
-						if (mine == 0) { lo = 1; hi = 0; break; }
-						lo = mine + nRangeStart; hi = mine + nRangeEnd;
-						if (lo < 1) { hi += 1 - lo; lo = 1; }
-						if (hi > all.Count) { lo = Math.Max(1, lo - (hi - all.Count)); hi = all.Count; }
-						break;
-					default:
-						lo = hi = mine == 0 ? -1 : mine;
-						break;
-				}
-				list.AddRange(all.Where(e => e.m_nGlobalRank >= lo && e.m_nGlobalRank <= hi));
-			}
-			return SteamStandIn.Answer(SteamStandIn.Downloaded(hSteamLeaderboard, list));
+			if (b != null) list.AddRange(b.Ranked().Where(e => e.m_nGlobalRank >= nRangeStart && e.m_nGlobalRank <= nRangeEnd));
+			return SteamStandIn.Answer(SteamStandIn.Downloaded(list));
 		}
 
 		public static SteamAPICall_t DownloadLeaderboardEntriesForUsers(SteamLeaderboard_t hSteamLeaderboard,
@@ -285,7 +257,7 @@ namespace Steamworks
 				var wanted = new HashSet<CSteamID>(prgUsers.Take(Math.Min(cUsers, prgUsers.Length)));
 				list.AddRange(b.Ranked().Where(e => wanted.Contains(e.m_steamIDUser)));
 			}
-			return SteamStandIn.Answer(SteamStandIn.Downloaded(hSteamLeaderboard, list));
+			return SteamStandIn.Answer(SteamStandIn.Downloaded(list));
 		}
 
 		public static bool GetDownloadedLeaderboardEntry(SteamLeaderboardEntries_t hSteamLeaderboardEntries, int index,
@@ -300,14 +272,13 @@ namespace Steamworks
 		}
 	}
 
-	/// <summary>A callback posted by Steam (e.g. the overlay opening), delivered from RunCallbacks.</summary>
+	/// <summary>A callback posted by Steam (e.g. the overlay opening). Nothing posts one here.</summary>
 	public sealed class Callback<T>
 	{
 		public delegate void DispatchDelegate(T param);
 
 		public static Callback<T> Create(DispatchDelegate func)
 		{
-			SteamStandIn.callbacks.Add((typeof(T), o => func?.Invoke((T)o)));
 			return new Callback<T>();
 		}
 	}
@@ -343,15 +314,12 @@ namespace Steamworks
 		internal sealed class Board
 		{
 			public string name;
-			public bool ascending = true;
 			public readonly List<Entry> entries = new List<Entry>();
 
-			public bool Better(int a, int b) { return ascending ? a < b : a > b; }
-
+			/// <summary>Ascending: lower scores rank first.</summary>
 			public List<LeaderboardEntry_t> Ranked()
 			{
-				var sorted = (ascending ? entries.OrderBy(e => e.score) : entries.OrderByDescending(e => e.score))
-					.ThenBy(e => e.order).ToList();
+				var sorted = entries.OrderBy(e => e.score).ThenBy(e => e.order).ToList();
 				return sorted.Select((e, i) => new LeaderboardEntry_t
 					{ m_steamIDUser = new CSteamID(e.id), m_nGlobalRank = i + 1, m_nScore = e.score }).ToList();
 			}
@@ -363,12 +331,8 @@ namespace Steamworks
 			}
 		}
 
-		static bool? absent;
-		static string language;
-
 		internal static readonly List<Action> queue = new List<Action>();
 		internal static readonly Dictionary<ulong, Action<object>> waiting = new Dictionary<ulong, Action<object>>();
-		internal static readonly List<(Type type, Action<object> func)> callbacks = new List<(Type, Action<object>)>();
 		internal static readonly Dictionary<string, object> stats = new Dictionary<string, object>();
 		internal static readonly HashSet<string> achievements = new HashSet<string>();
 		internal static readonly List<Board> boards = new List<Board>();
@@ -378,32 +342,24 @@ namespace Steamworks
 		internal static ulong lastCall, lastDownload;
 		internal static long order;
 
-		/// <summary>True when Steam is absent: STEAM_ABSENT=1 unless set here.</summary>
-		public static bool Absent
+		/// <summary>True when Steam is absent: STEAM_ABSENT=1.</summary>
+		internal static bool Absent
 		{
-			get { return absent ?? Environment.GetEnvironmentVariable("STEAM_ABSENT") == "1"; }
-			set { absent = value; }
+			get { return Environment.GetEnvironmentVariable("STEAM_ABSENT") == "1"; }
 		}
 
-		/// <summary>The game language: STEAM_LANGUAGE, else "english", unless set here.</summary>
-		public static string Language
+		/// <summary>The game language: STEAM_LANGUAGE, else "english".</summary>
+		internal static string Language
 		{
 			get
 			{
 				string env = Environment.GetEnvironmentVariable("STEAM_LANGUAGE");
-				return language ?? (string.IsNullOrEmpty(env) ? "english" : env);
+				return string.IsNullOrEmpty(env) ? "english" : env;
 			}
-			set { language = value; }
 		}
 
-		public static string UserName { get; set; } = "Player";
-		public static ulong UserId { get; set; } = 76561197960265729UL;
-
-		/// <summary>Makes the board if needed and sets its order (ascending: lower scores rank first).</summary>
-		public static void SetLeaderboard(string name, bool ascending)
-		{
-			boards[BoardIndex(name)].ascending = ascending;
-		}
+		internal const string UserName = "Player";
+		internal const ulong UserId = 76561197960265729UL;
 
 		/// <summary>Puts another player's score on a board (replacing that player's earlier one).</summary>
 		public static void AddEntry(string board, ulong steamId, string name, int score)
@@ -414,22 +370,14 @@ namespace Steamworks
 			b.entries.Add(new Entry { id = steamId, score = score, order = ++order });
 		}
 
-		/// <summary>Posts a callback (such as GameOverlayActivated_t) for the next RunCallbacks.</summary>
-		public static void Post<T>(T data)
-		{
-			queue.Add(() => { foreach (var c in callbacks.ToArray()) if (c.type == typeof(T)) c.func(data); });
-		}
-
 		public static bool IsAchieved(string name) { return achievements.Contains(name); }
 
-		/// <summary>Forgets all state and settings, as at a fresh start.</summary>
+		/// <summary>Forgets all state, as at a fresh start.</summary>
 		public static void Reset()
 		{
-			absent = null; language = null;
-			UserName = "Player"; UserId = 76561197960265729UL;
 			SteamAPI.running = false;
 			queue.Clear(); stats.Clear(); achievements.Clear(); boards.Clear(); names.Clear(); downloads.Clear();
-			waiting.Clear(); callbacks.Clear();
+			waiting.Clear();
 			appId = default; order = 0;
 		}
 
@@ -447,13 +395,12 @@ namespace Steamworks
 			return i >= 1 && i <= (ulong)boards.Count ? boards[(int)(i - 1)] : null;
 		}
 
-		internal static LeaderboardScoresDownloaded_t Downloaded(SteamLeaderboard_t board, List<LeaderboardEntry_t> list)
+		internal static LeaderboardScoresDownloaded_t Downloaded(List<LeaderboardEntry_t> list)
 		{
 			ulong h = ++lastDownload;
 			downloads[h] = list.ToArray();
 			return new LeaderboardScoresDownloaded_t
 			{
-				m_hSteamLeaderboard = board,
 				m_hSteamLeaderboardEntries = new SteamLeaderboardEntries_t(h),
 				m_cEntryCount = list.Count,
 			};

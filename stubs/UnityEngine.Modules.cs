@@ -17,19 +17,8 @@ namespace UnityEngine
 	{
 		public float x, y;
 		public Vector2(float x, float y) { this.x = x; this.y = y; }
-		public static Vector2 zero => new Vector2(0f, 0f);
-		public static Vector2 one => new Vector2(1f, 1f);
-		public static Vector2 operator +(Vector2 a, Vector2 b) => new Vector2(a.x + b.x, a.y + b.y);
-		public static Vector2 operator -(Vector2 a, Vector2 b) => new Vector2(a.x - b.x, a.y - b.y);
-		public static Vector2 operator -(Vector2 a) => new Vector2(-a.x, -a.y);
-		public static Vector2 operator *(Vector2 a, float d) => new Vector2(a.x * d, a.y * d);
-		public static Vector2 operator *(float d, Vector2 a) => new Vector2(a.x * d, a.y * d);
-		public static Vector2 operator /(Vector2 a, float d) => new Vector2(a.x / d, a.y / d);
 		public static implicit operator Vector3(Vector2 v) => new Vector3(v.x, v.y, 0f);
 		public static implicit operator Vector2(Vector3 v) => new Vector2(v.x, v.y);
-		public static Vector2 Lerp(Vector2 a, Vector2 b, float t) => LerpUnclamped(a, b, Mathf.Clamp01(t));
-		public static Vector2 LerpUnclamped(Vector2 a, Vector2 b, float t) => a + (b - a) * t;
-		public override string ToString() => $"({x:F2}, {y:F2})";
 	}
 
 	public struct Vector3
@@ -41,26 +30,7 @@ namespace UnityEngine
 		public static Vector3 one => new Vector3(1f, 1f, 1f);
 		public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
 		public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
-		public static Vector3 operator -(Vector3 a) => new Vector3(-a.x, -a.y, -a.z);
-		public static Vector3 operator *(Vector3 a, float d) => new Vector3(a.x * d, a.y * d, a.z * d);
-		public static Vector3 operator *(float d, Vector3 a) => new Vector3(a.x * d, a.y * d, a.z * d);
-		public static Vector3 operator /(Vector3 a, float d) => new Vector3(a.x / d, a.y / d, a.z / d);
 		public static Vector3 Scale(Vector3 a, Vector3 b) => new Vector3(a.x * b.x, a.y * b.y, a.z * b.z);
-		public static Vector3 Lerp(Vector3 a, Vector3 b, float t) => LerpUnclamped(a, b, Mathf.Clamp01(t));
-		public static Vector3 LerpUnclamped(Vector3 a, Vector3 b, float t) => a + (b - a) * t;
-		public float magnitude => (float)Math.Sqrt(x * x + y * y + z * z);
-		public static float Distance(Vector3 a, Vector3 b) => (a - b).magnitude;
-		public override string ToString() => $"({x:F2}, {y:F2}, {z:F2})";
-	}
-
-	/// <summary>Held as Euler angles: only the conversions to and from them are offered.</summary>
-	public struct Quaternion
-	{
-		Vector3 m_euler;
-		public static Quaternion identity => new Quaternion();
-		public static Quaternion Euler(Vector3 euler) => new Quaternion { m_euler = euler };
-		public static Quaternion Euler(float x, float y, float z) => Euler(new Vector3(x, y, z));
-		public Vector3 eulerAngles { get => m_euler; set => m_euler = value; }
 	}
 
 	public struct Color
@@ -69,33 +39,17 @@ namespace UnityEngine
 		public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
 		public Color(float r, float g, float b) : this(r, g, b, 1f) { }
 		public static Color white => new Color(1f, 1f, 1f, 1f);
-		public static Color black => new Color(0f, 0f, 0f, 1f);
-		public static Color clear => new Color(0f, 0f, 0f, 0f);
-		public static Color Lerp(Color x, Color y, float t)
-		{
-			t = Mathf.Clamp01(t);
-			return new Color(x.r + (y.r - x.r) * t, x.g + (y.g - x.g) * t, x.b + (y.b - x.b) * t, x.a + (y.a - x.a) * t);
-		}
-		public override string ToString() => $"RGBA({r:F3}, {g:F3}, {b:F3}, {a:F3})";
 	}
 
 	public struct Mathf
 	{
 		public const float PI = (float)Math.PI;
-		public const float Deg2Rad = PI / 180f;
-		public const float Rad2Deg = 180f / PI;
 		public static float Abs(float f) => Math.Abs(f);
 		public static float Sign(float f) => f >= 0f ? 1f : -1f;
 		public static float Pow(float f, float p) => (float)Math.Pow(f, p);
 		public static float Sin(float f) => (float)Math.Sin(f);
 		public static float Cos(float f) => (float)Math.Cos(f);
 		public static float Atan2(float y, float x) => (float)Math.Atan2(y, x);
-		public static float Sqrt(float f) => (float)Math.Sqrt(f);
-		public static float Min(float a, float b) => a < b ? a : b;
-		public static float Max(float a, float b) => a > b ? a : b;
-		public static float Clamp(float v, float min, float max) => v < min ? min : v > max ? max : v;
-		public static float Clamp01(float v) => Clamp(v, 0f, 1f);
-		public static float Lerp(float a, float b, float t) => a + (b - a) * Clamp01(t);
 	}
 
 	/// <summary>Seeded the same way on start and on Host.Reset, so runs repeat.</summary>
@@ -105,18 +59,14 @@ namespace UnityEngine
 		internal static void Clear() => rng = new System.Random(1);
 		/// <summary>min inclusive, max exclusive (max when max &lt;= min).</summary>
 		public static int Range(int min, int max) => max <= min ? min : rng.Next(min, max);
-		public static float Range(float min, float max) => min + (float)rng.NextDouble() * (max - min);
 	}
 
 	/// <summary>Fixed 1/60 s frames: time advances by deltaTime each Host.Step.</summary>
 	public static class Time
 	{
 		public static float deltaTime => 1f / 60f;
-		public static float unscaledDeltaTime => 1f / 60f;
 		public static float time => Host.FrameCount / 60f;
-		public static float unscaledTime => time;
 		public static float realtimeSinceStartup => time;
-		public static int frameCount => Host.FrameCount;
 	}
 
 	// ================= input =================
@@ -133,9 +83,9 @@ namespace UnityEngine
 
 	public struct Touch
 	{
-		public TouchPhase phase { get; set; }
-		public Vector2 position { get; set; }
-		public Vector2 deltaPosition { get; set; }
+		public TouchPhase phase { get; }
+		public Vector2 position { get; }
+		public Vector2 deltaPosition { get; }
 	}
 
 	/// <summary>Fed by Host.PressKeys / Click / Wheel one frame at a time. There are no touches.</summary>
@@ -191,15 +141,13 @@ namespace UnityEngine
 		internal static void Clear() => SetResolution(1280, 720, false);
 	}
 
-	public enum RuntimePlatform { OSXEditor, OSXPlayer, WindowsPlayer, WindowsEditor, IPhonePlayer, Android, LinuxPlayer, LinuxEditor }
-	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+	public enum RuntimePlatform { OSXEditor, WindowsPlayer, WindowsEditor, IPhonePlayer, Android }
+	public enum NetworkReachability { NotReachable, ReachableViaLocalAreaNetwork }
 
 	public static class Application
 	{
 		public static RuntimePlatform platform => RuntimePlatform.WindowsPlayer;
 		public static NetworkReachability internetReachability => NetworkReachability.ReachableViaLocalAreaNetwork;
-		public static bool isPlaying => true;
-		public static string dataPath => AppContext.BaseDirectory;
 		public static string streamingAssetsPath => Path.Combine(AppContext.BaseDirectory, "StreamingAssets");
 		public static string persistentDataPath => Host.DataPath;
 		public static int targetFrameRate { get; set; } = -1;
@@ -218,13 +166,11 @@ namespace UnityEngine
 		public static void Log(object message) => Console.WriteLine(message == null ? "Null" : message.ToString());
 		public static void LogWarning(object message) => Log(message);
 		public static void LogError(object message) => Log(message);
-		public static void LogException(Exception e) => Log(e);
 	}
 
 	// ================= assets =================
 	public class TextAsset : Object
 	{
-		public TextAsset() : this("") { }
 		public TextAsset(string text) { this.text = text; }
 		public string text { get; }
 	}
@@ -233,7 +179,7 @@ namespace UnityEngine
 	public class Font : Object { }
 	public class AudioClip : Object { }
 
-	public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
+	public enum TextAnchor { MiddleCenter }
 
 	/// <summary>
 	/// Reads text assets from Resources/ beside the program. Art (prefabs, atlases, sprites, fonts,
@@ -353,18 +299,12 @@ namespace UnityEngine
 	{
 		Dictionary<string, bool> bools = new Dictionary<string, bool>();
 		Dictionary<string, int> ints = new Dictionary<string, int>();
-		Dictionary<string, float> floats = new Dictionary<string, float>();
 		List<string> triggers = new List<string>();
 
 		public float speed { get; set; } = 1f;
 		public void SetTrigger(string name) => triggers.Add(name);
-		public void ResetTrigger(string name) => triggers.RemoveAll(t => t == name);
 		public void SetBool(string name, bool value) => bools[name] = value;
-		public bool GetBool(string name) => bools.TryGetValue(name, out var v) && v;
 		public void SetInteger(string name, int value) => ints[name] = value;
-		public int GetInteger(string name) => ints.TryGetValue(name, out var v) ? v : 0;
-		public void SetFloat(string name, float value) => floats[name] = value;
-		public float GetFloat(string name) => floats.TryGetValue(name, out var v) ? v : 0f;
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) => new AnimatorStateInfo(this);
 
 		internal bool HasTag(string tag)
@@ -378,7 +318,6 @@ namespace UnityEngine
 		{
 			bools = new Dictionary<string, bool>(bools);
 			ints = new Dictionary<string, int>(ints);
-			floats = new Dictionary<string, float>(floats);
 			triggers = new List<string>(triggers);
 		}
 	}
@@ -393,8 +332,6 @@ namespace UnityEngine
 	public sealed class CanvasGroup : Behaviour
 	{
 		public float alpha { get; set; } = 1f;
-		public bool interactable { get; set; } = true;
-		public bool blocksRaycasts { get; set; } = true;
 	}
 
 	// ================= camera, 2D physics =================
@@ -416,7 +353,6 @@ namespace UnityEngine
 			}
 		}
 		public Vector3 ScreenToWorldPoint(Vector3 position) => position;
-		public Vector3 WorldToScreenPoint(Vector3 position) => position;
 	}
 
 	public abstract class Collider2D : Behaviour
@@ -477,12 +413,11 @@ namespace UnityEngine
 		public AudioClip clip { get; set; }
 		public float volume { get; set; } = 1f;
 		public bool loop { get; set; }
-		/// <summary>True from Play (or UnPause) until Pause or Stop; clips have no length here.</summary>
+		/// <summary>True from Play (or UnPause) until Pause; clips have no length here.</summary>
 		public bool isPlaying { get; private set; }
 		public void Play() { isPlaying = clip != null; paused = false; }
 		public void Pause() { if (isPlaying) { isPlaying = false; paused = true; } }
 		public void UnPause() { if (paused) { isPlaying = true; paused = false; } }
-		public void Stop() { isPlaying = false; paused = false; }
 		public void PlayOneShot(AudioClip clip, float volumeScale = 1f) { }
 	}
 
@@ -491,25 +426,19 @@ namespace UnityEngine
 	public sealed class SerializeField : Attribute { }
 
 	[AttributeUsage(AttributeTargets.Field, Inherited = true, AllowMultiple = false)]
-	public abstract class PropertyAttribute : Attribute
-	{
-		protected PropertyAttribute() { }
-	}
+	public abstract class PropertyAttribute : Attribute { }
 
 	public class HeaderAttribute : PropertyAttribute
 	{
-		public readonly string header;
-		public HeaderAttribute(string header) { this.header = header; }
+		public HeaderAttribute(string header) { }
 	}
 
-	public enum RuntimeInitializeLoadType { AfterSceneLoad, BeforeSceneLoad }
+	public enum RuntimeInitializeLoadType { BeforeSceneLoad }
 
 	/// <summary>The start program finds and calls these methods before the first scene.</summary>
 	[AttributeUsage(AttributeTargets.Method, AllowMultiple = false)]
 	public class RuntimeInitializeOnLoadMethodAttribute : Attribute
 	{
-		public RuntimeInitializeOnLoadMethodAttribute() : this(RuntimeInitializeLoadType.AfterSceneLoad) { }
-		public RuntimeInitializeOnLoadMethodAttribute(RuntimeInitializeLoadType loadType) { this.loadType = loadType; }
-		public RuntimeInitializeLoadType loadType { get; }
+		public RuntimeInitializeOnLoadMethodAttribute(RuntimeInitializeLoadType loadType) { }
 	}
 }

@@ -35,7 +35,6 @@ namespace UnityEngine
 			return ReferenceEquals(a, b);
 		}
 		public static bool operator !=(Object a, Object b) => !(a == b);
-		public static implicit operator bool(Object o) => !IsNull(o);
 		public override bool Equals(object o) => o is Object x ? this == x : (o == null && IsNull(this));
 		public override int GetHashCode() => m_id;
 
@@ -84,7 +83,6 @@ namespace UnityEngine
 		public Transform transform => m_go?.m_tr;
 		public override string name { get => m_go?.name; set { if (m_go != null) m_go.name = value; } }
 		public T GetComponent<T>() => m_go.GetComponent<T>();
-		public T[] GetComponentsInChildren<T>(bool includeInactive = false) => m_go.GetComponentsInChildren<T>(includeInactive);
 		/// <summary>Called on a shallow copy made by Instantiate, to unshare mutable state.</summary>
 		internal virtual void AfterClone() { }
 	}
@@ -92,53 +90,37 @@ namespace UnityEngine
 	public class Behaviour : Component
 	{
 		bool m_enabled = true;
-		public bool enabled
-		{
-			get => m_enabled;
-			set { if (m_enabled == value) return; m_enabled = value; Host.EnabledChanged(this); }
-		}
-		public bool isActiveAndEnabled => m_enabled && m_go != null && m_go.activeInHierarchy;
+		public bool enabled { get => m_enabled; set => m_enabled = value; }
 	}
 
 	/// <summary>
 	/// Script base. Messages called by name (any access level, base classes too): Awake (inside
-	/// AddComponent, or when first activated), OnEnable, Start (before the first Update), Update,
-	/// LateUpdate, OnDisable, OnDestroy.
+	/// AddComponent, or when first activated), Start (before the first Update), Update.
 	/// </summary>
 	public class MonoBehaviour : Behaviour
 	{
 		internal bool m_awoken, m_started;
 		/// <summary>Runs the routine at once up to its first yield, then once a frame after Update.</summary>
 		public Coroutine StartCoroutine(IEnumerator routine) => Host.StartCoroutine(this, routine);
-		public void StopCoroutine(Coroutine routine) { if (routine != null) routine.done = true; }
-		public void StopAllCoroutines() { foreach (var c in Host.coroutines) if (c.owner == this) c.done = true; }
 	}
 
-	/// <summary>What a coroutine yields to wait on something (AsyncOperation, handles, coroutines).</summary>
+	/// <summary>What a coroutine yields to wait on something (AsyncOperation, handles).</summary>
 	internal interface IHostWait { bool HostDone { get; } }
 
-	public sealed class Coroutine : IHostWait
+	public sealed class Coroutine
 	{
 		internal MonoBehaviour owner;
 		internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
 		internal IHostWait wait;
 		internal bool done;
 		internal int skipFrame = -1;
-		bool IHostWait.HostDone => done;
 	}
 
 	public class AsyncOperation : IHostWait
 	{
 		public bool isDone { get; private set; }
-		public float progress => isDone ? 1f : 0f;
-		public event Action<AsyncOperation> completed;
 		bool IHostWait.HostDone => isDone;
-		internal void Finish()
-		{
-			isDone = true;
-			var c = completed; completed = null;
-			if (c != null) Host.Guard(() => c(this));
-		}
+		internal void Finish() => isDone = true;
 	}
 
 	public sealed class GameObject : Object
@@ -173,7 +155,7 @@ namespace UnityEngine
 			if (m_active == value) return;
 			bool before = activeInHierarchy;
 			m_active = value;
-			if (before != activeInHierarchy) Host.ActiveChanged(this, !before);
+			if (!before && activeInHierarchy) Host.Activated(this);
 		}
 
 		public T AddComponent<T>() where T : Component => (T)Host.AddComponent(this, typeof(T));
@@ -207,7 +189,7 @@ namespace UnityEngine
 		public static GameObject Find(string name) => Host.FindInScene(name);
 	}
 
-	public class Transform : Component, IEnumerable
+	public class Transform : Component
 	{
 		internal Transform m_parent;
 		internal readonly List<Transform> m_children = new List<Transform>();
@@ -217,8 +199,7 @@ namespace UnityEngine
 		public Vector3 localScale { get => m_scale; set => m_scale = value; }
 		/// <summary>Kept in 0..360 per axis, like Unity reports them.</summary>
 		public Vector3 localEulerAngles { get => m_euler; set => m_euler = new Vector3(Deg(value.x), Deg(value.y), Deg(value.z)); }
-		public Quaternion localRotation { get => Quaternion.Euler(m_euler); set => localEulerAngles = value.eulerAngles; }
-		public Transform parent { get => m_parent; set => SetParent(value); }
+		public Transform parent => m_parent;
 
 		// World values follow the parent chain with scale; rotation is not applied to positions.
 		public Vector3 lossyScale => m_parent == null ? m_scale : Vector3.Scale(m_parent.lossyScale, m_scale);
@@ -227,16 +208,6 @@ namespace UnityEngine
 			get => m_parent == null ? m_pos : m_parent.position + Vector3.Scale(m_parent.lossyScale, m_pos);
 			set => m_pos = m_parent == null ? value : Div(value - m_parent.position, m_parent.lossyScale, m_pos);
 		}
-		public Vector3 eulerAngles
-		{
-			get => m_parent == null ? m_euler : m_parent.eulerAngles + m_euler;
-			set => localEulerAngles = m_parent == null ? value : value - m_parent.eulerAngles;
-		}
-		public Quaternion rotation { get => Quaternion.Euler(eulerAngles); set => eulerAngles = value.eulerAngles; }
-
-		public int childCount => m_children.Count;
-		public Transform GetChild(int index) => m_children[index];
-		public IEnumerator GetEnumerator() => m_children.ToArray().GetEnumerator();
 
 		/// <summary>Keeps the world position and scale, as Unity's one-argument SetParent does.</summary>
 		public void SetParent(Transform p) => SetParent(p, true);
@@ -315,10 +286,10 @@ namespace UnityEngine
 		// ---- input ----
 		/// <summary>These keys are held during the next frame only.</summary>
 		public static void PressKeys(params KeyCode[] keys) { foreach (var k in keys) Input.pendKeys.Add(k); }
-		/// <summary>Mouse button down at that screen point for the next frame, up the frame after.</summary>
-		public static void Click(float x, float y, int button = 0)
+		/// <summary>Left mouse button down at that screen point for the next frame, up the frame after.</summary>
+		public static void Click(float x, float y)
 		{
-			Input.pendButtons.Add(button);
+			Input.pendButtons.Add(0);
 			Input.pendPos = new Vector3(x, y, 0f);
 			Input.hasPendPos = true;
 		}
@@ -330,7 +301,7 @@ namespace UnityEngine
 
 		/// <summary>
 		/// One frame: input edges, due async completions, Start then Update of every live behaviour,
-		/// coroutines, LateUpdate, then end-of-frame destroys and pending scene loads.
+		/// coroutines, then end-of-frame destroys and pending scene loads.
 		/// </summary>
 		public static void Step()
 		{
@@ -361,7 +332,6 @@ namespace UnityEngine
 					if (co.skipFrame != FrameCount) Advance(co);
 				}
 				coroutines.RemoveAll(c => c.done);
-				foreach (var b in snap) if (b.m_started && Runs(b)) Send(b, "LateUpdate");
 				EndOfFrame();
 			}
 			finally { inFrame = false; }
@@ -421,19 +391,13 @@ namespace UnityEngine
 		{
 			var m = Msg(b.GetType(), name);
 			if (m == null) return;
-			try { if (m.Invoke(b, null) is IEnumerator e) StartCoroutine(b, e); }
+			try { m.Invoke(b, null); }
 			catch (Exception e) { Report(e); }
 		}
 		static void Awake(MonoBehaviour b)
 		{
 			b.m_awoken = true;
 			Send(b, "Awake");
-			if (!b.m_destroyed && b.enabled && b.m_go.activeInHierarchy) Send(b, "OnEnable");
-		}
-		internal static void EnabledChanged(Behaviour bh)
-		{
-			if (bh is MonoBehaviour b && b.m_awoken && !b.m_destroyed && b.m_go.activeInHierarchy)
-				Send(b, b.enabled ? "OnEnable" : "OnDisable");
 		}
 		/// <summary>Objects under g (g first) whose activeInHierarchy follows g's.</summary>
 		static List<GameObject> ActiveTree(GameObject g, List<GameObject> list = null)
@@ -443,17 +407,14 @@ namespace UnityEngine
 			foreach (var c in g.m_tr.m_children.ToArray()) if (c.m_go.m_active) ActiveTree(c.m_go, list);
 			return list;
 		}
-		internal static void ActiveChanged(GameObject g, bool nowActive)
+		/// <summary>Awakes the behaviours not yet awoken under g, which has just become active.</summary>
+		internal static void Activated(GameObject g)
 		{
 			foreach (var n in ActiveTree(g))
 				foreach (var c in n.m_comps.ToArray())
-				{
-					if (!(c is MonoBehaviour b) || b.m_destroyed) continue;
-					if (nowActive) { if (!b.m_awoken) Awake(b); else if (b.enabled) Send(b, "OnEnable"); }
-					else if (b.m_awoken && b.enabled) Send(b, "OnDisable");
-				}
+					if (c is MonoBehaviour b && !b.m_destroyed && !b.m_awoken) Awake(b);
 		}
-		static bool HasFrameMsgs(Type t) => Msg(t, "Start") != null || Msg(t, "Update") != null || Msg(t, "LateUpdate") != null;
+		static bool HasFrameMsgs(Type t) => Msg(t, "Start") != null || Msg(t, "Update") != null;
 
 		// ---- components ----
 		internal static Component AddComponent(GameObject g, Type t)
@@ -627,10 +588,6 @@ namespace UnityEngine
 			if (Object.IsNull(o)) return;
 			if (o is GameObject g)
 			{
-				var nodes = g.GetComponentsInChildren<Transform>(true);
-				foreach (var tr in nodes)
-					foreach (var c in tr.m_go.m_comps.ToArray())
-						if (c is MonoBehaviour b) Goodbye(b);
 				g.m_tr.m_parent?.m_children.Remove(g.m_tr);
 				g.m_tr.m_parent = null;
 				MarkDead(g);
@@ -638,18 +595,10 @@ namespace UnityEngine
 			}
 			else if (o is Component c)
 			{
-				if (c is MonoBehaviour b) Goodbye(b);
 				c.m_go.m_comps.Remove(c);
 				c.m_destroyed = true;
 			}
 			else o.m_destroyed = true;
-		}
-
-		static void Goodbye(MonoBehaviour b)
-		{
-			if (b.m_destroyed || !b.m_awoken) return;
-			if (b.enabled && b.m_go.activeInHierarchy) Send(b, "OnDisable");
-			Send(b, "OnDestroy");
 		}
 
 		static void MarkDead(GameObject g)
@@ -674,7 +623,7 @@ namespace UnityEngine
 			var root = CopyNode(src, null, map);
 			root.name = src.name + "(Clone)";
 			foreach (var v in map.Values) if (v is Component c && !(c is Transform)) Remap(c, map);
-			if (root.activeInHierarchy) ActiveChanged(root, true);
+			if (root.activeInHierarchy) Activated(root);
 			return root;
 		}
 
@@ -737,7 +686,7 @@ namespace UnityEngine
 
 		/// <summary>
 		/// Runs a coroutine until it must wait: `null` waits a frame, an IEnumerator runs nested, an
-		/// AsyncOperation / handle / Coroutine waits until done, anything else waits a frame.
+		/// AsyncOperation / handle waits until done, anything else waits a frame.
 		/// </summary>
 		static void Advance(Coroutine co)
 		{
@@ -779,7 +728,6 @@ namespace UnityEngine
 				foreach (var g in live.ToArray())
 					if (!g.m_destroyed && g.m_tr.m_parent == null && !g.m_keep) DestroyNow(g);
 			}
-			SceneManager.m_active = new Scene(name);
 			op?.Finish();
 			SceneManager.Raise(new Scene(name), mode);
 		}
@@ -795,7 +743,7 @@ namespace UnityEngine.SceneManagement
 		public string name => m_name;
 	}
 
-	public enum LoadSceneMode { Single, Additive }
+	public enum LoadSceneMode { Single }
 
 	/// <summary>
 	/// There are no scene files: a load drops every object not kept by DontDestroyOnLoad (Single
@@ -804,13 +752,10 @@ namespace UnityEngine.SceneManagement
 	/// </summary>
 	public static class SceneManager
 	{
-		internal static Scene m_active = new Scene("");
 		public static event UnityAction<Scene, LoadSceneMode> sceneLoaded;
 
 		public static void LoadScene(string sceneName) => Host.RequestScene(sceneName, LoadSceneMode.Single, null);
-		public static void LoadScene(string sceneName, LoadSceneMode mode) => Host.RequestScene(sceneName, mode, null);
-		public static bool SetActiveScene(Scene scene) { m_active = scene; return true; }
-		public static Scene GetActiveScene() => m_active;
+		public static bool SetActiveScene(Scene scene) => true;
 
 		internal static void Raise(Scene s, LoadSceneMode m)
 		{
@@ -818,7 +763,7 @@ namespace UnityEngine.SceneManagement
 			if (h == null) return;
 			foreach (UnityAction<Scene, LoadSceneMode> d in h.GetInvocationList()) Host.Guard(() => d(s, m));
 		}
-		internal static void Clear() { sceneLoaded = null; m_active = new Scene(""); }
+		internal static void Clear() => sceneLoaded = null;
 	}
 }
 
@@ -833,8 +778,5 @@ namespace UnityEngine.Events
 namespace UnityEngine.Assertions
 {
 	/// <summary>Only the namespace is imported by the game; this type keeps it in existence.</summary>
-	public class AssertionException : Exception
-	{
-		public AssertionException(string message) : base(message) { }
-	}
+	public class AssertionException : Exception { }
 }
