@@ -64,7 +64,8 @@ public class canvasField : libSingle<canvasField>
 	}
 
 	/// <summary>
-	/// Shows the loading icon; the boot load (first) keeps it until popLoad_waitNow is true.
+	/// Shows the loading icon. first marks the boot load; either way the icon ends when what it waits
+	/// on is done: popLoad_waitNow turning true, or the scene change.
 	/// </summary>
 	public void popLoad_Start(bool first)
 	{
