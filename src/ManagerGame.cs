@@ -2082,8 +2082,12 @@ public class ManagerGame : gmManager
 				{
 					libGame.log("numkey_push"+ii.ToString());
 					// Pressing the key of a digit not selected only selects it; pressing it again
-					// enters it.
-					if(ii!=sele_pushnum)
+					// enters it. A used-up digit is refused.
+					if(!gm_sln[ii-1])
+					{
+						gmDat.sePush(gmDat.GMSE.p_num_input_error);
+					}
+					else if(ii!=sele_pushnum)
 					{
 						sele_pushnum=ii;
 						keyChgPushnum(0);

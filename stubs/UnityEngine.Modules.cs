@@ -418,7 +418,9 @@ namespace UnityEngine
 		public void Play() { isPlaying = clip != null; paused = false; }
 		public void Pause() { if (isPlaying) { isPlaying = false; paused = true; } }
 		public void UnPause() { if (paused) { isPlaying = true; paused = false; } }
-		public void PlayOneShot(AudioClip clip, float volumeScale = 1f) { }
+		/// <summary>Every clip PlayOneShot was asked for, in order.</summary>
+		public readonly List<AudioClip> oneShots = new List<AudioClip>();
+		public void PlayOneShot(AudioClip clip, float volumeScale = 1f) { oneShots.Add(clip); }
 	}
 
 	// ================= attributes =================

@@ -324,7 +324,9 @@ namespace UnityEngine
 					b.m_started = true;
 					Send(b, "Start");
 				}
-				foreach (var b in snap) if (b.m_started && Runs(b)) Send(b, "Update");
+				// Update goes to the behaviours that run as the pass begins; one enabled during it waits a frame.
+				var updating = Array.FindAll(snap, b => b.m_started && Runs(b));
+				foreach (var b in updating) if (Runs(b)) Send(b, "Update");
 				foreach (var co in coroutines.ToArray())
 				{
 					if (co.done) continue;

@@ -24,6 +24,7 @@ public class GameTests
 		SteamStandIn.Reset();
 		Host.DataPath = dir;
 		gmDat.first_act = false;
+		gmDat.now_qno = 0;
 		GameStart.Boot();
 		return dir;
 	}
@@ -187,9 +188,63 @@ public class GameTests
 		NoFault();
 	}
 
+	[Fact]
+	public void DigitChoiceStepsOverAUsedUpDigitAndRefusesItsKey()
+	{
+		Boot();
+		Type(ToMenu);
+		Type("Z", "wait 120");
+		// Stage 1 has two blank 4s, at (5,1) and (6,8).
+		Type("RightArrow", "wait 5", "RightArrow", "wait 5", "RightArrow", "wait 5", "RightArrow", "wait 5",
+			"RightArrow", "wait 5", "DownArrow", "wait 5", "Alpha4", "wait 5", "Alpha4", "wait 10");
+		for (int i = 0; i < 7; i++) { Type("DownArrow", "wait 5"); }
+		Type("RightArrow", "wait 5", "Alpha4", "wait 10");
+		ManagerGame game = Find<ManagerGame>();
+		Assert.False(Field<bool[]>(game, "gm_sln")[3]);
+		Type("Alpha3", "wait 5", "E", "wait 30");
+		Assert.Equal(5, Field<int>(game, "sele_pushnum"));
+		Type("Q", "wait 30");
+		Assert.Equal(3, Field<int>(game, "sele_pushnum"));
+		Type("wheel 1", "wait 30");
+		Assert.Equal(5, Field<int>(game, "sele_pushnum"));
+		List<AudioClip> se = Field<AudioSource>(libSingle<libSound>.Instance, "se_src").oneShots;
+		se.Clear();
+		Type("Alpha4", "wait 5");
+		Assert.False(Host.Quit);
+		Assert.Equal(5, Field<int>(game, "sele_pushnum"));
+		Assert.Equal("p_num_input_error", Assert.Single(se).name);
+		NoFault();
+	}
+
 	//=========================================
 	// Menu pages
 	//=========================================
+	[Fact]
+	public void PopupOverAContinueShowsItsStageAndWaitsForAChoiceEachTime()
+	{
+		Boot();
+		Type(ToMenu);
+		Type("DownArrow", "wait 5", "Z", "wait 120", "P", "wait 120", "DownArrow", "wait 5", "Z", "wait 120");
+		Assert.Equal(1, gmDat.contStg());
+		MenuStage stage = Find<MenuStage>();
+		Type("DownArrow", "wait 5", "Z", "wait 60");
+		MenuPopup popup = Find<MenuPopup>();
+		Transform lang = Field<GameObject>(popup, "obj_lang_set").transform;
+		Assert.Equal(ListSA.getn(112 + 2), libSprite.searchObj("font_1", lang, true).GetComponent<UnityEngine.UI.Image>().sprite.name);
+		Type("DownArrow", "wait 5", "Z", "wait 60");
+		Assert.False(popup.gameObject.activeSelf);
+		Assert.True(gmDat.contFlg());
+		Type("DownArrow", "wait 5", "UpArrow", "wait 5", "Z", "wait 60");
+		Assert.Equal(2, Field<int>(stage, "now_sele"));
+		Assert.True(popup.gameObject.activeSelf);
+		Assert.True(gmDat.contFlg());
+		Type("Z", "wait 120");
+		Assert.False(gmDat.contFlg());
+		Assert.NotNull(Find<ManagerGame>());
+		Assert.Equal(2, gmDat.now_qno);
+		NoFault();
+	}
+
 	[Fact]
 	public void OptionsUpFromTheFirstRowReachesTheTimerAndItsChangeIsSaved()
 	{
