@@ -10,7 +10,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public class GameTests
+public partial class GameTests
 {
 	static readonly string[] ToMenu = { "wait 200", "Z", "wait 120" };
 
