@@ -25,6 +25,7 @@ public partial class GameTests
 		Host.DataPath = dir;
 		gmDat.first_act = false;
 		gmDat.now_qno = 0;
+		libLang.setLang(libLang.LANG.English);
 		GameStart.Boot();
 		return dir;
 	}
