@@ -113,43 +113,39 @@ public partial class GameTests
 	{
 		string lang = Environment.GetEnvironmentVariable("STEAM_LANGUAGE");
 		string absent = Environment.GetEnvironmentVariable("STEAM_ABSENT");
-		void TitleKeepsOnly(libLang.LANG l)
+		string Page() => Field<GameObject>(Find<MenuHowto>(), "obj_howto_page").GetComponent<Image>().sprite.name;
+		// A start in language l: the title keeps only l's object, and the how-to page opens on firstPage.
+		void StartsIn(libLang.LANG l, int firstPage)
 		{
+			Boot();
+			Type("wait 200");
+			Assert.Equal(l, libLang.getLang());
 			GameObject[] objs = Field<GameObject[]>(Find<ManagerTitle>(), "objlang_title");
 			Assert.Equal(new[] { (int)l }, Enumerable.Range(0, objs.Length).Where(i => objs[i] != null));
 			Assert.True(objs[(int)l].activeSelf);
+			Type("Z", "wait 120");
+			Type(ToHowto);
+			Assert.Equal(ListSA.getn(firstPage), Page());
 		}
-		string Page() => Field<GameObject>(Find<MenuHowto>(), "obj_howto_page").GetComponent<Image>().sprite.name;
+		void TurnTo(string key, int page)
+		{
+			Type(key, "wait 60");
+			Assert.Equal(ListSA.getn(page), Page());
+		}
 		try
 		{
 			Environment.SetEnvironmentVariable("STEAM_ABSENT", null);
 			Environment.SetEnvironmentVariable("STEAM_LANGUAGE", "japanese");
-			Boot();
-			Type("wait 200");
-			Assert.Equal(libLang.LANG.Japanese, libLang.getLang());
-			TitleKeepsOnly(libLang.LANG.Japanese);
-			Type("Z", "wait 120");
-			Type(ToHowto);
-			Assert.Equal(ListSA.getn(ListSA.HOWTO_HOWTO_JP_1), Page());
-			Type("Q", "wait 60");
-			Assert.Equal(ListSA.getn(ListSA.HOWTO_HOWTO_JP_6), Page());
-			Type("E", "wait 60");
-			Assert.Equal(ListSA.getn(ListSA.HOWTO_HOWTO_JP_1), Page());
-			Type("E", "wait 60");
-			Assert.Equal(ListSA.getn(ListSA.HOWTO_HOWTO_JP_2), Page());
+			StartsIn(libLang.LANG.Japanese, ListSA.HOWTO_HOWTO_JP_1);
+			TurnTo("Q", ListSA.HOWTO_HOWTO_JP_6);
+			TurnTo("E", ListSA.HOWTO_HOWTO_JP_1);
+			TurnTo("E", ListSA.HOWTO_HOWTO_JP_2);
 			NoFault();
 
 			// Without Steam its language is not asked, and a start keeps libLang's start value, English.
 			Environment.SetEnvironmentVariable("STEAM_ABSENT", "1");
-			Boot();
-			Type("wait 200");
-			Assert.Equal(libLang.LANG.English, libLang.getLang());
-			TitleKeepsOnly(libLang.LANG.English);
-			Type("Z", "wait 120");
-			Type(ToHowto);
-			Assert.Equal(ListSA.getn(ListSA.HOWTO_HOWTO_EN_1), Page());
-			Type("E", "wait 60");
-			Assert.Equal(ListSA.getn(ListSA.HOWTO_HOWTO_EN_2), Page());
+			StartsIn(libLang.LANG.English, ListSA.HOWTO_HOWTO_EN_1);
+			TurnTo("E", ListSA.HOWTO_HOWTO_EN_2);
 			NoFault();
 		}
 		finally
