@@ -13,6 +13,7 @@ using Xunit;
 public partial class GameTests
 {
 	static readonly string[] ToMenu = { "wait 200", "Z", "wait 120" };
+	static readonly string[] ToStageOne = ToMenu.Concat(new[] { "Z", "wait 120" }).ToArray();
 
 	/// <summary>
 	/// A fresh engine and game on the save folder dir (a new one when null), as a new start.
@@ -134,8 +135,7 @@ public partial class GameTests
 	public void StageOnePlayedToClearKeepsItsBestTimeAcrossStarts()
 	{
 		string dir = Boot();
-		Type(ToMenu);
-		Type("Z", "wait 120");
+		Type(ToStageOne);
 		Type(AnswerKeys(Puzzle(0)));
 		Type("wait 300");
 		ManagerGame game = Find<ManagerGame>();
@@ -155,8 +155,8 @@ public partial class GameTests
 	public void PauseAndBackToMenuLeavesAContinueThatRestoresTheBoard()
 	{
 		string dir = Boot();
-		Type(ToMenu);
-		Type("Z", "wait 120", "RightArrow", "wait 5", "Alpha6", "wait 5", "Alpha6", "wait 10");
+		Type(ToStageOne);
+		Type("RightArrow", "wait 5", "Alpha6", "wait 5", "Alpha6", "wait 10");
 		Assert.Equal(6, Field<int[]>(Find<ManagerGame>(), "gm_qset")[1]);
 		Type("P", "wait 120", "DownArrow", "wait 5", "Z", "wait 120");
 		Assert.NotNull(Find<ManagerMenu>());
@@ -164,8 +164,7 @@ public partial class GameTests
 		Assert.Equal(0, gmDat.contStg());
 
 		Boot(dir);
-		Type(ToMenu);
-		Type("Z", "wait 120");
+		Type(ToStageOne);
 		int[] qset = Field<int[]>(Find<ManagerGame>(), "gm_qset");
 		Assert.Equal(6, qset[1]);
 		Assert.Equal(Puzzle(0).hint.Count(h => h > 0) + 1, qset.Count(n => n > 0));
@@ -176,8 +175,8 @@ public partial class GameTests
 	public void AMissAddsAGrowingTimePenaltyAndShowsIt()
 	{
 		Boot();
-		Type(ToMenu);
-		Type("Z", "wait 120", "RightArrow", "wait 5", "Alpha5", "wait 5", "Alpha5", "wait 10");
+		Type(ToStageOne);
+		Type("RightArrow", "wait 5", "Alpha5", "wait 5", "Alpha5", "wait 10");
 		ManagerGame game = Find<ManagerGame>();
 		Assert.Equal(1, Field<int>(game, "miss_count"));
 		Assert.InRange(Field<float>(game, "gm_timef"), 10f, 15f);
@@ -193,8 +192,7 @@ public partial class GameTests
 	public void DigitChoiceStepsOverAUsedUpDigitAndRefusesItsKey()
 	{
 		Boot();
-		Type(ToMenu);
-		Type("Z", "wait 120");
+		Type(ToStageOne);
 		// Stage 1 has two blank 4s, at (5,1) and (6,8).
 		Type("RightArrow", "wait 5", "RightArrow", "wait 5", "RightArrow", "wait 5", "RightArrow", "wait 5",
 			"RightArrow", "wait 5", "DownArrow", "wait 5", "Alpha4", "wait 5", "Alpha4", "wait 10");

@@ -72,8 +72,7 @@ public partial class GameTests
 	public void PlayCursorWrapsLeftAndUpToTheFarCell()
 	{
 		Boot();
-		Type(ToMenu);
-		Type("Z", "wait 120");
+		Type(ToStageOne);
 		ManagerGame game = Find<ManagerGame>();
 		Transform cursor = Field<GameObject>(game, "obj_sele_cursor").transform;
 		Type("LeftArrow", "wait 10");
@@ -92,8 +91,7 @@ public partial class GameTests
 	public void TimerCountsPlayTimeOnScreenOrIsHiddenWhenItsOptionIsOff()
 	{
 		Boot();
-		Type(ToMenu);
-		Type("Z", "wait 120");
+		Type(ToStageOne);
 		ManagerGame game = Find<ManagerGame>();
 		float before = Field<float>(game, "gm_timef");
 		Type("wait 600");
@@ -123,8 +121,8 @@ public partial class GameTests
 	public void PauseResumeKeepsTheBoardAndRetryStartsAFreshOneWithoutAContinue()
 	{
 		Boot();
-		Type(ToMenu);
-		Type("Z", "wait 120", "RightArrow", "wait 5", "Alpha6", "wait 5", "Alpha6", "wait 10");
+		Type(ToStageOne);
+		Type("RightArrow", "wait 5", "Alpha6", "wait 5", "Alpha6", "wait 10");
 		ManagerGame game = Find<ManagerGame>();
 		Type("P", "wait 120", "X", "wait 120");
 		Assert.Equal("gameloop", Field<object>(game, "now_state").ToString());

@@ -17,8 +17,7 @@ public partial class GameTests
 	public void AMemoTogglesIsClearedAroundItsEnteredDigitAndIsRefusedOnAGivenCell()
 	{
 		Boot();
-		Type(ToMenu);
-		Type("Z", "wait 120");
+		Type(ToStageOne);
 		ManagerGame game = Find<ManagerGame>();
 		bool Memo5(int x, int y) => (Field<int[]>(game, "gm_qyyk")[x + y * 9] & (1 << 4)) != 0;
 		// Stage 1: 5 is the answer at (4,8); a memo of 5 goes to (4,1) in its column, (5,7) in its
@@ -53,8 +52,7 @@ public partial class GameTests
 	public void AClickStartsTouchModeAndAKeyEndsIt()
 	{
 		Boot();
-		Type(ToMenu);
-		Type("Z", "wait 120");
+		Type(ToStageOne);
 		ManagerGame game = Find<ManagerGame>();
 		GameObject touchSet = Field<GameObject>(game, "obj_touch_numbtn");
 		Assert.False(touchSet.activeSelf);
@@ -72,8 +70,8 @@ public partial class GameTests
 	public void PauseThirdItemOpensTheControllerPageAndBackReturnsToThePause()
 	{
 		Boot();
-		Type(ToMenu);
-		Type("Z", "wait 120", "P", "wait 120", "DownArrow", "wait 5", "DownArrow", "wait 5", "Z", "wait 60");
+		Type(ToStageOne);
+		Type("P", "wait 120", "DownArrow", "wait 5", "DownArrow", "wait 5", "Z", "wait 60");
 		ManagerGame game = Find<ManagerGame>();
 		GameObject pause = Field<GameObject>(game, "scene_obj_pause");
 		GameObject controller = Field<GameObject>(game, "scene_obj_controller");
