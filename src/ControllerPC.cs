@@ -268,13 +268,13 @@ public class ControllerPC : libCon.MngController
     }
 
     /// <summary>
-    /// A device is refused once three extra players are seated. The count includes the implicit
-    /// player 1, so at most three pads beyond slot 0 are accepted through this check. The lowest
-    /// empty slot is taken, which can put a later pad in slot 0.
+    /// A device is refused once all four slots are filled. The count includes the implicit
+    /// player 1, so slot 0 is checked on its own: a pad replugged there is taken even while three
+    /// extra players are seated. The lowest empty slot is taken.
     /// </summary>
     InputDevice AddDevice(InputDevice inputDevice)
     {
-        if (deviceActiveCount() < 4)
+        if (deviceActiveCount() < 4 || players_device[0] == null)
         {
             libGame.log("Add Device " + inputDevice.Name);
 

@@ -77,6 +77,8 @@ public class SaveOther: libMngSave.SaveManager{
 		data_version = ES3.Load<int>(SV_NAME_VERSION);
 		//セーブデータ１
 		other_data = ES3.Load<int[]>(SV_NAME_OTHERD);
+		// A save with fewer slots than OTHERD_MAX grows to it; the added slots start at 0.
+		Array.Resize(ref other_data, Math.Max(other_data.Length, OTHERD_MAX));
 	}
 	//===========================
 	// セーブ

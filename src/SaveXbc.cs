@@ -68,6 +68,7 @@ public class SaveXbc : SaveManager
 		{
 			xDat._ver3 = ES3.Load<int>(SV_NAME_VERSION);
 			xDat.other_data = ES3.Load<int[]>(SV_NAME_OTHERD);
+			Array.Resize(ref xDat.other_data, Math.Max(xDat.other_data.Length, OTHERD_MAX));
 			cb(false);
 		}
 		else

@@ -1,13 +1,14 @@
 // Stand-in for InControl, the gamepad input manager the scripts read pads through.
 // No registry here serves the package, and there are no physical pads to read, so this file is a
-// small input manager of its own: devices are attached by a host or a test (with the event raised as
-// the real manager does), and each control keeps the value last set on it. Once a frame
+// small input manager of its own: devices are attached and detached by a host or a test (with the
+// event raised as the real manager does), and each control keeps the value last set on it. Once a frame
 // InControlManager.Update commits every attached device, so Value is this frame's value, LastValue
 // the previous frame's, and WasPressed / WasReleased hold for exactly the frame of the change.
 //
 // Host or test:
 //   var pad = new InputDevice("Pad 1");
 //   InputManager.AttachDevice(pad);                      // raises OnDeviceAttached
+//   InputManager.DetachDevice(pad);                      // raises OnDeviceDetached
 //   pad.SetControl(InputControlType.Action1, 1f);        // pressed from the next commit on
 //   pad.SetControl(InputControlType.Action1, 0f);        // released from the next commit on
 // A device attached before any InControlManager exists is announced when the first one wakes.
@@ -116,8 +117,7 @@ namespace InControl
 		public static readonly ReadOnlyCollection<InputDevice> Devices = devices.AsReadOnly();
 
 		public static event Action<InputDevice> OnDeviceAttached;
-		/// <summary>Nothing detaches a device here, so this is never raised.</summary>
-		public static event Action<InputDevice> OnDeviceDetached { add { } remove { } }
+		public static event Action<InputDevice> OnDeviceDetached;
 
 		public static void AttachDevice(InputDevice device)
 		{
@@ -125,6 +125,13 @@ namespace InControl
 			if (owner == null) { waiting.Add(device); return; }
 			devices.Add(device);
 			OnDeviceAttached?.Invoke(device);
+		}
+
+		/// <summary>The host unplugs a device: an announced one is removed and the event raised.</summary>
+		public static void DetachDevice(InputDevice device)
+		{
+			waiting.Remove(device);
+			if (devices.Remove(device)) OnDeviceDetached?.Invoke(device);
 		}
 
 		/// <summary>A manager takes over (the first one, or one after the last was destroyed): every

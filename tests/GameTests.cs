@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using InControl;
 using Steamworks;
 using UnityEngine;
 using Xunit;
@@ -100,6 +101,22 @@ public partial class GameTests
 		Boot();
 		Type("wait 200", "pad Action1", "wait 120");
 		Assert.NotNull(Find<ManagerMenu>());
+
+		// Player 1's pad unplugged and plugged back in while three more pads are seated: it takes slot 0 again.
+		var others = new[] { new InputDevice("pad 2"), new InputDevice("pad 3"), new InputDevice("pad 4") };
+		InputDevice mine = InputManager.Devices.First(d => d.Name == "pad");
+		try
+		{
+			foreach (InputDevice d in others) { InputManager.AttachDevice(d); }
+			InputManager.DetachDevice(mine);
+			InputManager.AttachDevice(mine);
+			Type("pad Action1", "wait 120");
+			Assert.NotNull(Find<ManagerGame>());
+		}
+		finally
+		{
+			foreach (InputDevice d in others) { InputManager.DetachDevice(d); }
+		}
 		NoFault();
 	}
 
@@ -255,6 +272,15 @@ public partial class GameTests
 		NoFault();
 		Boot(dir);
 		Assert.False(gmDat.timerPic_Flg());
+
+		// A save from a build with fewer slots keeps them; the slots added since start at 0 and take a continue.
+		ES3.Save<int[]>("OtherData", ES3.Load<int[]>("OtherData").Take(16).ToArray());
+		Boot(dir);
+		Assert.False(gmDat.timerPic_Flg());
+		Type(ToStageOne);
+		Type("P", "wait 120", "DownArrow", "Z", "wait 120");
+		Assert.True(gmDat.contFlg());
+		NoFault();
 	}
 
 	[Fact]
@@ -403,6 +429,12 @@ public partial class GameTests
 		again.dataLoad(f => fresh = f);
 		Assert.False(fresh);
 		Assert.Equal(42, again.otherdGet(3));
+
+		// A save with fewer slots is read into all of them.
+		ES3.Save<int[]>("OtherData", new[] { 0, 5 });
+		again.dataLoad(f => fresh = f);
+		Assert.Equal(5, again.otherdGet(1));
+		Assert.Equal(0, again.otherdGet(15));
 	}
 
 	[Fact]

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
-using System.Reflection;
 using System.Text;
 using InControl;
 using UnityEngine;
@@ -96,9 +95,8 @@ public partial class GameTests
 		}
 		finally
 		{
-			// InControl's stand-in has no detach: take the pad out so later starts seat their pads as before.
-			var devices = (List<InputDevice>)typeof(InputManager).GetField("devices", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-			devices.Remove(pad);
+			// Unplugged, so later starts seat their pads as before.
+			InputManager.DetachDevice(pad);
 		}
 	}
 
