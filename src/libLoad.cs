@@ -49,6 +49,8 @@ public static class libLoad
                 dic[obj.name] = obj;
             }
         }
+		// The assets taken stay; the bundle is let go so that it can be read again.
+		assetBundle.Unload(false);
 		return	dic;
 	}
 
@@ -93,9 +95,11 @@ public static class libLoad
             if (obj != null )
             {
 				libGame.log( string.Format("{0} obj[{1}][{2}]",assetList[i],ld,obj.name));
+				assetBundle.Unload(false);
 				return	obj;
             }
         }
+		assetBundle.Unload(false);
 		return null;
 	}
 

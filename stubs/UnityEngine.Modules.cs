@@ -252,17 +252,24 @@ namespace UnityEngine
 		}
 	}
 
-	/// <summary>An asset bundle read as a zip archive of its assets.</summary>
+	/// <summary>
+	/// An asset bundle read as a zip archive of its assets. As in Unity, the same bundle can't be
+	/// loaded again until it is unloaded.
+	/// </summary>
 	public class AssetBundle : Object
 	{
+		static readonly HashSet<string> loaded = new HashSet<string>();
 		readonly Dictionary<string, byte[]> files = new Dictionary<string, byte[]>(StringComparer.OrdinalIgnoreCase);
+		string key;
 
-		/// <summary>null when the bytes are not a zip archive.</summary>
+		/// <summary>null when the bytes are not a zip archive, or when the same bundle is loaded.</summary>
 		public static AssetBundle LoadFromMemory(byte[] binary)
 		{
+			string key = Convert.ToBase64String(System.Security.Cryptography.SHA256.HashData(binary));
+			if (!loaded.Add(key)) { Debug.LogError("the same AssetBundle is already loaded"); return null; }
 			try
 			{
-				var b = new AssetBundle();
+				var b = new AssetBundle { key = key };
 				using (var zip = new ZipArchive(new MemoryStream(binary), ZipArchiveMode.Read))
 					foreach (var e in zip.Entries)
 					{
@@ -274,8 +281,11 @@ namespace UnityEngine
 					}
 				return b;
 			}
-			catch (InvalidDataException) { return null; }
+			catch (InvalidDataException) { loaded.Remove(key); return null; }
 		}
+
+		/// <summary>The bundle may be loaded again; assets already taken from it stay.</summary>
+		public void Unload(bool unloadAllLoadedObjects) => loaded.Remove(key);
 
 		public string[] GetAllAssetNames() => new List<string>(files.Keys).ToArray();
 

@@ -193,6 +193,10 @@ public partial class GameTests
 			Assert.Equal("icon", libLoad.getObject<Sprite>(ld, "icon").name);
 			Assert.Null(libLoad.getObject<TextAsset>(ld, "icon"));
 			Assert.Equal(new[] { "greeting", "icon" }, libLoad.getObjects(ld).Select(o => o.name).OrderBy(n => n));
+			// Read again past the cache, as often as asked.
+			Assert.Equal(2, libLoad.getObjectsOneShot(ld).Length);
+			Assert.NotNull(libLoad.loadAsbOne(ld));
+			Assert.NotNull(libLoad.loadAsbOne(ld));
 			File.Delete(path);
 			Assert.Equal("hello", libLoad.getObject<TextAsset>(ld, "greeting").text);
 		}
