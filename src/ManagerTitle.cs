@@ -290,9 +290,11 @@ public class ManagerTitle : gmManager {
 			ActGameEND();
 		}
 		else
-		if(Input.GetKey(KeyCode.U)
+		if(Input.GetKeyDown(KeyCode.U)
 		|| (libSingle<libCon>.Instance.getBtnOn(libCon.PadBtn.R, libCon.Player.no1)
-		&&  libSingle<libCon>.Instance.getBtnOn(libCon.PadBtn.B, libCon.Player.no1)))
+		&&  libSingle<libCon>.Instance.getBtnOn(libCon.PadBtn.B, libCon.Player.no1)
+		&& (libSingle<libCon>.Instance.getBtnDown(libCon.PadBtn.R, libCon.Player.no1)
+		||  libSingle<libCon>.Instance.getBtnDown(libCon.PadBtn.B, libCon.Player.no1))))
 		{
 			ActFullScreen();
 		}

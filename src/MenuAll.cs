@@ -74,7 +74,8 @@ public class MenuAll : MonoBehaviour
 		// Scroll Viewを探す
 		//---------------
 
-		GameObject body = libSprite.searchObj("body" , menu_body_group.transform, false);
+		// Without a body group, body is looked for under the page itself.
+		GameObject body = libSprite.searchObj("body" , menu_body_group != null ? menu_body_group.transform : this.transform, false);
 
 		// The stage and howto pages take the language child of body; options and effect use the
 		// child named "ope".

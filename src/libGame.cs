@@ -377,7 +377,7 @@ public static class libGame
 		char[]	cary = target.ToCharArray();
 		int		alen = cary.Length;
 		for(int	i = 0; i < alen; ++i){
-			if( (i%3)==0 && i>0) rz_s = "," + rz_s;
+			if( (i%3)==0 && i>0 && cary[alen-1-i] != '-') rz_s = "," + rz_s;
 			rz_s = cary[alen-1-i].ToString() + rz_s;
 		}
 		return	rz_s;

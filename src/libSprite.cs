@@ -72,7 +72,7 @@ public class libSprite{
 		
 		if (sprite_atlas_dict.ContainsKey(spstr))
 		{
-		return true;
+		return sprite_atlas_dict[spstr] != null;
 		}
 		if (mst_atlas == null) return false;
 		return mst_atlas.GetSprite(spstr)!=null;
@@ -112,8 +112,8 @@ public class libSprite{
 				return i;
 			}
 		}
-		// When every slot is full it returns the last slot, so the next push overwrites that slot
-		// and the object already in it stays in the scene without a reference.
+		// When every slot is full, one more slot is added and returned, so no object is overwritten.
+		Array.Resize(ref spr, ++mst_max);
 		return mst_max - 1;
 	}
 //==========
@@ -164,7 +164,7 @@ public class libSprite{
 //trans:親ユニーク指定
 //===========
 	public int pushSprite(int sp_no, Vector3 vec, float a=1.0f,Transform trans =null){
-		// When the array is full, this returns num-1 (see getFreeNo).
+		// When the array is full, it grows by one slot (see getFreeNo).
 		int no = getFreeNo ();
 		pushSpriteEx (no, sp_no, vec, a, trans);
 		return no;

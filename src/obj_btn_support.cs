@@ -17,7 +17,7 @@ public class obj_btn_support : MonoBehaviour
 
     /// <summary>
     /// true means finished, including the cases where nothing can be swapped. false means retry
-    /// next frame because the canvas, atlas or first input is not ready.
+    /// next frame because the canvas, atlas, input controller or first input is not ready.
     /// </summary>
     private bool ChgImage()
     {
@@ -28,6 +28,7 @@ public class obj_btn_support : MonoBehaviour
             return true;
         }
         Sprite spr = image.sprite;
+        if (spr == null) return true;
         bool gp_flg = spr.name.Contains("_2GP");
         bool key_flg = spr.name.Contains("_3KB");
         if ((!gp_flg) && (!key_flg))
@@ -41,6 +42,7 @@ public class obj_btn_support : MonoBehaviour
              return false;
         }
         // 入力デバイス判定.
+        if( libCon.Instance == null ) return false;
         if( libCon.Instance != null )
         {
             if( !(libCon.Instance.FirstKey_Check()) ) return false;

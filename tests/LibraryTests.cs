@@ -173,6 +173,26 @@ public partial class GameTests
 	}
 
 	//=========================================
+	// Sprites
+	//=========================================
+	[Fact]
+	public void LibSpriteKeepsEveryPushedSpriteWhenItsSlotsAreFull()
+	{
+		Host.Reset();
+		var sprites = new libSprite("ui", 1, new GameObject("parent").transform);
+		int first = sprites.pushSprite(0, Vector3.zero);
+		GameObject kept = sprites.getSpriteObj(first);
+		sprites.pushSpWakuInit("_set", 0, 2);
+		int last = sprites.pushSprite(0, Vector3.zero);
+		Assert.Equal(3, last);
+		sprites.delSpOne(last);
+		sprites.delSpSet("_set", 2);
+		Host.Step();
+		Assert.True(kept != null);
+		Assert.Same(kept, sprites.getSpriteObj(first));
+	}
+
+	//=========================================
 	// Asset bundles
 	//=========================================
 	[Fact]
