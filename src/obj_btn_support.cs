@@ -42,7 +42,6 @@ public class obj_btn_support : MonoBehaviour
              return false;
         }
         // 入力デバイス判定.
-        if( libCon.Instance == null ) return false;
         if( libCon.Instance != null )
         {
             if( !(libCon.Instance.FirstKey_Check()) ) return false;
@@ -68,6 +67,10 @@ public class obj_btn_support : MonoBehaviour
                     gameObject.GetComponent<Image>().sprite = canvasField.Instance.getMasterAtlas().Atlas_GetSpriteN(chg);
                 }
             }
+        }
+        else
+        {
+            return false;
         }
         return true;
     }
